@@ -1,7 +1,12 @@
 // Stand-in for the WCF RIA Services client library: the domain context, its client and its queries.
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.IO;
+using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Xml;
 
 namespace System.ServiceModel.DomainServices.Client
 {
@@ -32,6 +37,13 @@ namespace System.ServiceModel.DomainServices.Client
             }
         }
 
+        // Fills the context's entity sets with what the query brings back, and gives back the
+        // loaded entities as the context holds them.
+        public IEnumerable<TEntity> Load<TEntity>(EntityQuery<TEntity> query) where TEntity : Entity
+        {
+            return EntityContainer.LoadEntities(domainClient.Query(query)).Cast<TEntity>().ToList();
+        }
+
         protected EntityQuery<TEntity> CreateQuery<TEntity>(string queryName, IDictionary<string, object> parameters, bool hasSideEffects, bool isComposable) where TEntity : Entity
         {
             return new EntityQuery<TEntity>(queryName, parameters, hasSideEffects, isComposable);
@@ -40,6 +52,7 @@ namespace System.ServiceModel.DomainServices.Client
 
     public abstract class DomainClient
     {
+        public abstract IEnumerable<TEntity> Query<TEntity>(EntityQuery<TEntity> query) where TEntity : Entity;
     }
 
     public sealed class WebDomainClient<TContract> : DomainClient where TContract : class
@@ -49,6 +62,35 @@ namespace System.ServiceModel.DomainServices.Client
         public WebDomainClient(Uri serviceUri)
         {
             this.serviceUri = serviceUri;
+        }
+
+        // A relative service address resolves against the address of the web site that hosts the
+        // client, taken from the setting WEB_SITE_URL; the query is fetched by its name below it.
+        public override IEnumerable<TEntity> Query<TEntity>(EntityQuery<TEntity> query)
+        {
+            Uri address = serviceUri;
+            if (!address.IsAbsoluteUri)
+            {
+                string site = Environment.GetEnvironmentVariable("WEB_SITE_URL");
+                if (string.IsNullOrEmpty(site))
+                {
+                    throw new InvalidOperationException("Query '" + query.QueryName + "' failed: WEB_SITE_URL, the address of the web site, is not set.");
+                }
+                address = new Uri(new Uri(site), address);
+            }
+            address = new Uri(address + "/" + query.QueryName);
+            try
+            {
+                using (WebClient client = new WebClient())
+                using (XmlReader reader = XmlReader.Create(new MemoryStream(client.DownloadData(address))))
+                {
+                    return (List<TEntity>)new DataContractSerializer(typeof(List<TEntity>)).ReadObject(reader, false);
+                }
+            }
+            catch (WebException e)
+            {
+                throw new InvalidOperationException("Query '" + query.QueryName + "' at " + address + " failed: " + e.Message, e);
+            }
         }
     }
 
