@@ -1,0 +1,18 @@
+using System.Windows;
+
+namespace GridViewComboBoxColumn_RDDS
+{
+    public partial class App : Application
+    {
+        public App()
+        {
+            this.Startup += this.Application_Startup;
+            InitializeComponent();
+        }
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            this.RootVisual = new MainPage();
+        }
+    }
+}
