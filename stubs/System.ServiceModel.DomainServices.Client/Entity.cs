@@ -34,6 +34,12 @@ namespace System.ServiceModel.DomainServices.Client
             return originalValues != null && originalValues.TryGetValue(propertyName, out value) ? value : null;
         }
 
+        // The entities of TEntity in the container that holds this entity; none while it is in none.
+        internal IEnumerable<TEntity> EntitiesInContainer<TEntity>() where TEntity : Entity
+        {
+            return EntitySet == null ? new TEntity[0] : (IEnumerable<TEntity>)EntitySet.EntityContainer.GetEntitySet<TEntity>();
+        }
+
         internal void Attach(EntitySet entitySet)
         {
             EntitySet = entitySet;

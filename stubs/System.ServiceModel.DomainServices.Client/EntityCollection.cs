@@ -40,8 +40,7 @@ namespace System.ServiceModel.DomainServices.Client
         // still pass it.
         public IEnumerator<TEntity> GetEnumerator()
         {
-            IEnumerable<TEntity> held = parent.EntitySet == null ? Enumerable.Empty<TEntity>() : parent.EntitySet.EntityContainer.GetEntitySet<TEntity>();
-            return held.Union(added).Where(filter).GetEnumerator();
+            return parent.EntitiesInContainer<TEntity>().Union(added).Where(filter).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -33,7 +33,7 @@ namespace System.ServiceModel.DomainServices.Client
                     return entity;
                 }
                 hasEntity = false;
-                return parent.EntitySet == null ? null : parent.EntitySet.EntityContainer.GetEntitySet<TEntity>().FirstOrDefault(filter);
+                return parent.EntitiesInContainer<TEntity>().FirstOrDefault(filter);
             }
             set
             {
