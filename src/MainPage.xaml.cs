@@ -12,6 +12,11 @@ namespace GridViewComboBoxColumn_RDDS
         /// dialog callback can put it back after the edit has ended.
         /// </summary>
         private string customerID;
+        /// <summary>
+        /// The order whose cell was edited, so that the key goes back to it and not to whichever
+        /// row is selected, if any, when the dialog closes.
+        /// </summary>
+        private GridViewComboBoxColumn_RDDS.Web.Order order;
         public MainPage()
         {
             InitializeComponent();
@@ -32,6 +37,7 @@ namespace GridViewComboBoxColumn_RDDS
                     // Captured before the dialog opens, because the dialog closes later, after
                     // this handler has returned and the cell no longer holds the old value.
                     this.customerID = e.OldData.ToString();
+                    this.order = e.Cell.DataContext as GridViewComboBoxColumn_RDDS.Web.Order;
                     RadWindow.Confirm(new DialogParameters()
                     {
                         Content = "Are you sure?",
@@ -47,7 +53,7 @@ namespace GridViewComboBoxColumn_RDDS
             // the new one.
             if (e.DialogResult == false)
             {                
-                (grid.SelectedItem as GridViewComboBoxColumn_RDDS.Web.Order).CustomerID = this.customerID;
+                this.order.CustomerID = this.customerID;
             }
         }
     }
